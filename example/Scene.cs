@@ -26,7 +26,7 @@ public class Scene
         {
             field.SetValue(rotation, Activator.CreateInstance(field.FieldType));
         }
-        // Every dust system plays on awake, as in the scene, until Start stops it.
+        // Every dust system plays on awake, as Unity's particle systems do by default, until Start stops it.
         foreach (var dust in Fields<ParticleSystem>())
         {
             dust.Value.Play();
@@ -48,7 +48,7 @@ public class Scene
             .Select(field => new KeyValuePair<string, T>(field.Name, (T)field.GetValue(rotation)));
     }
 
-    public void Frame()
+    void Frame()
     {
         rotation.SendMessage("Update");
         particles.SendMessage("Update");
