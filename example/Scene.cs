@@ -80,16 +80,13 @@ public class Scene
         {
             rotation.sld_body.value = number;
         }
-        else if (name == "key" && (Keys.ContainsKey(argument) || argument == "none"))
+        else if (name == "key" && argument == "none")
         {
-            if (argument == "none")
-            {
-                Input.held.Clear();
-            }
-            else
-            {
-                Input.held.Add(Keys[argument]);
-            }
+            Input.held.Clear();
+        }
+        else if (name == "key" && Keys.TryGetValue(argument, out KeyCode key))
+        {
+            Input.held.Add(key);
         }
         else if ((name == "down" || name == "up") && (argument == "right" || argument == "left"))
         {
