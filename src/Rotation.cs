@@ -358,7 +358,7 @@ public class Rotation : MonoBehaviour
         {
             St_Tetra = StateTetra.TetCon;
         }
-        else if (sld_Translate.normalizedValue > 0.75)
+        else if (sld_Translate.normalizedValue >= 0.75)
         {
             St_Tetra = StateTetra.Cone;
         }

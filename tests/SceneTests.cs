@@ -92,14 +92,15 @@ public class SceneTests
     }
 
     [Fact]
-    public void FromHalfBothShapesShowAndPastThreeQuartersOnlyTheCone()
+    public void FromHalfBothShapesShowAndFromThreeQuartersOnlyTheCone()
     {
-        Scene scene = Run("setup Anahata", "frames 1", "slider 0.5", "frames 1");
+        Scene scene = Run("setup Ajna", "frames 1", "slider 0.5", "frames 1");
         Transform tetrahedron = scene.rotation.Tetrahedron.transform, cone = scene.rotation.Cone.transform;
         Assert.Equal((0, 0), (tetrahedron.localPosition.z, cone.localPosition.z));
         Assert.Equal(25, Degrees(tetrahedron.rotation.z, tetrahedron.rotation.w), 3);
         Assert.Equal(5, Degrees(cone.rotation.z, cone.rotation.w), 3);
-        Assert.Null(scene.Command("slider 0.76"));
+        Assert.Null(scene.Command("slider 0.75"));
+        Assert.Equal(0.75f, scene.rotation.sld_Translate.normalizedValue);
         Assert.Null(scene.Command("frames 1"));
         Assert.Equal((1000, 0), (tetrahedron.localPosition.z, cone.localPosition.z));
         Assert.Equal(10, Degrees(cone.rotation.z, cone.rotation.w), 3);
