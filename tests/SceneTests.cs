@@ -37,7 +37,6 @@ public class SceneTests
         }
     }
 
-    // Job 1, and the slider stays locked until a centre is chosen.
     [Fact]
     public void StartStopsTheDustParksTheGroupAndLocksTheSlider()
     {
@@ -51,7 +50,6 @@ public class SceneTests
         Assert.Equal(before, scene.State());
     }
 
-    // Job 2.
     [Fact]
     public void ChoosingACentrePlacesTheGroupAndUnlocksTheSliderTheNextFrame()
     {
@@ -79,7 +77,6 @@ public class SceneTests
         Assert.Equal(0, scene.rotation.GroupTetra.transform.localRotation.x);
     }
 
-    // Job 3.
     [Fact]
     public void TheSliderMovesTheGroupLightsItAndSpinsTheTetrahedron()
     {
@@ -119,7 +116,6 @@ public class SceneTests
         Assert.Equal(y, r.GroupTetra.transform.localPosition.y, 5);
     }
 
-    // Job 4.
     [Fact]
     public void PastSevenTenthsTheChosenCentreGlowsAndItsDustPlays()
     {
@@ -149,7 +145,6 @@ public class SceneTests
         Assert.Equal(new[] { 255f, 255f, 255f, 255f }, Channels(Rotation.ChangeBrightness(new Color(255, 255, 255, 255), 1)));
     }
 
-    // Job 5.
     [Fact]
     public void TheBodyTurnsWithTheSliderKeysAndButtonsAndResets()
     {
@@ -182,7 +177,6 @@ public class SceneTests
         Assert.Equal(degrees, Degrees(rotation.y, rotation.w), 3);
     }
 
-    // Job 6.
     [Fact]
     public void TheParticlesTurnTenDegreesAboutEachAxisAFrame()
     {
@@ -191,7 +185,6 @@ public class SceneTests
         Assert.Equal(new[] { 0.09406f, 0.07893f, 0.07893f, 0.98929f }, new[] { rotation.x, rotation.y, rotation.z, rotation.w }, (a, b) => MathF.Abs(a - b) < 1e-4f);
     }
 
-    // Job 7.
     [Fact]
     public void QuitTellsTheHostToStop()
     {
